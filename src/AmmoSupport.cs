@@ -1,0 +1,4 @@
+public interface AmmoSupport
+{
+	void ReloadAmmo();
+}

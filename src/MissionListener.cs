@@ -1,0 +1,6 @@
+public interface MissionListener
+{
+	void MissionStarted();
+	
+	void MissionFinished();
+}

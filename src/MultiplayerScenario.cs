@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MultiplayerScenario : Scenario
+{
+	public string title;
+	public Map map;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayerListener : AObject
+{
+	public virtual void OnUnitSet (Airplane plane) {}
+}

@@ -1,0 +1,6 @@
+public interface PointsLogicDelegate
+{
+	void DecreasePoints( int value );
+	
+	void IncreasePoints( int value );
+}
