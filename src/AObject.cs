@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AObject : MonoBehaviour
+{
+	public Vector3 position { get { return transform.position; } }
+}

@@ -1,0 +1,5 @@
+public class Damage
+{
+	public float value;
+	public int weaponId;
+}

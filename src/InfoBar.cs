@@ -1,0 +1,7 @@
+public class InfoBar : UIText
+{
+	public static InfoBar Find ()
+	{
+		return (InfoBar)FindObjectOfType (typeof (InfoBar));
+	}
+}

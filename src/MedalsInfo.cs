@@ -1,0 +1,7 @@
+public class MedalsInfo : UIText
+{
+	public int count
+	{
+		set { text = value.ToString (); }
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MultiplayerBot : MonoBehaviour
+{
+	public int id;
+	public string nickname;
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class PlayerSpawnController : MonoBehaviour
+{
+	public float respawnDelay = 3;
+	private PlayerSpawner spawner;
+
+	public void Init (PlayerSpawner spawner)
+	{
+		this.spawner = spawner;
+		spawner.onUnitSpawned += OnUnitSpawned;
+		Spawn ();
+	}
+
+	private void Spawn ()
+	{
+		spawner.SpawnPlayer (Player.planeType);
+	}
+
+	private void OnUnitSpawned (Target unit)
+	{
+		unit.onDestroyed += (Target a) => {
+			Invoke ("Spawn", respawnDelay);
+		};
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Screw : MonoBehaviour
+{
+	public int weaponId;
+}

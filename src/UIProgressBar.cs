@@ -1,0 +1,4 @@
+public class UIProgressBar : UIView
+{
+	public float progress;
+}

@@ -1,0 +1,4 @@
+public class UITapZone : UIView
+{
+	public bool disable;
+}

@@ -1,0 +1,4 @@
+public class UIText : UIView
+{
+	public string text;
+}
