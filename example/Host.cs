@@ -183,7 +183,7 @@ public static class Host
 			case "connect": PlayerLoop.Send ("OnPlayerConnected", new NetworkPlayer (int.Parse (a[1]))); break;
 			case "disconnect": PlayerLoop.Send ("OnPlayerDisconnected", new NetworkPlayer (int.Parse (a[1]))); break;
 			case "latency": Latency.SetValue (float.Parse (a[1]) / 1000); break;
-			case "pref": PlayerPrefs.SetInt (a[1], int.Parse (a[2])); break;
+			case "pref": PlayerPrefs.SetInt (a[1], int.Parse (a[2])); frames = 0; break;
 			case "rpc":
 				MethodInfo method = obj.transform.GetComponentsInChildren<MonoBehaviour> ().Select (c => c.GetType ().GetMethod (a[2])).First (m => m != null);
 				ParameterInfo[] p = method.GetParameters ();

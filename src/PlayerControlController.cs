@@ -25,14 +25,16 @@ public class PlayerControlController : PlayerListener
 		int playerControl = PlayerControlController.playerControlType;
 		for (int i = 0; i < playerControls.Length; i++)
 		{
-			if (plane != null && i == playerControl)
-			{
-				playerControls[i].Init (plane);
-			}
-			else
+			if (plane == null || i != playerControl)
 			{
 				playerControls[i].Release ();
 			}
+		}
+
+		// Init last: the controls share the HUD's buttons
+		if (plane != null)
+		{
+			playerControls[playerControl].Init (plane);
 		}
 	}
 }
