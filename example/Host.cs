@@ -185,7 +185,9 @@ public static class Host
 			case "latency": Latency.SetValue (float.Parse (a[1]) / 1000); break;
 			case "pref": PlayerPrefs.SetInt (a[1], int.Parse (a[2])); frames = 0; break;
 			case "rpc":
-				MethodInfo method = obj.transform.GetComponentsInChildren<MonoBehaviour> ().Select (c => c.GetType ().GetMethod (a[2])).First (m => m != null);
+				MethodInfo method = obj.transform.GetComponentsInChildren<MonoBehaviour> ().Select (c => c.GetType ().GetMethod (a[2])).FirstOrDefault (m => m != null);
+				if (method == null)
+					return "no " + a[2] + " on " + a[1] + "\n";
 				ParameterInfo[] p = method.GetParameters ();
 				obj.GetComponent<NetworkView> ().RPC (a[2], RPCMode.All, p.Select ((q, i) => q.ParameterType == typeof (int) ? int.Parse (a[i + 3]) : q.ParameterType == typeof (string) ? a[i + 3] : (object)new NetworkPlayer (int.Parse (a[i + 3]))).ToArray ());
 				break;
