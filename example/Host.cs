@@ -17,11 +17,16 @@ public static class Host
 		Application.LoadLevel (level);
 	}
 
-	static T Add<T> (string name, Component parent = null) where T : Component
+	static GameObject Child (string name, Component parent)
 	{
 		GameObject obj = new GameObject (name);
 		obj.transform.parent = parent ? parent.transform : null;
-		return obj.AddComponent<T> ();
+		return obj;
+	}
+
+	static T Add<T> (string name, Component parent = null) where T : Component
+	{
+		return Child (name, parent).AddComponent<T> ();
 	}
 
 	// As the inspector would: each empty part becomes a child named after its field.
@@ -29,7 +34,7 @@ public static class Host
 	{
 		foreach (FieldInfo f in owner.GetType ().GetFields ().Where (f => f.FieldType.IsSubclassOf (typeof (Component)) && f.GetValue (owner) == null))
 		{
-			Component part = Add<Transform> (f.Name, owner).gameObject.AddComponent (f.FieldType);
+			Component part = Child (f.Name, owner).AddComponent (f.FieldType);
 			if (part is UIView)
 				part.gameObject.AddComponent<Renderer> ();
 			f.SetValue (owner, Wire (part));
@@ -71,7 +76,7 @@ public static class Host
 				new AirplaneData.AirplaneInfo { name = "Bomber", price = 10, armor = 1, speed = 0.5f, attack = 1 } };
 			PlayerPlaneSelector selector = Add<PlayerPlaneSelector> ("PlayerPlaneSelector");
 			selector.planeModel = Add<PlaneModel> ("planeModel", selector);
-			selector.planeModel.models = new[] { "Biplane", "Fighter", "Bomber" }.Select (n => Add<Transform> (n, selector.planeModel).gameObject).ToArray ();
+			selector.planeModel.models = new[] { "Biplane", "Fighter", "Bomber" }.Select (n => Child (n, selector.planeModel)).ToArray ();
 			Wire (selector).Show ();
 			return;
 		}
