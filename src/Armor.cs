@@ -2,20 +2,21 @@ using UnityEngine;
 
 public class Armor : MonoBehaviour
 {
-	public float maximum = 100;
+	private const float MAXIMUM = 100;
+
 	public event System.Action<Armor> onUpdated;
 	private float damage;
 
 	public float value
 	{
-		get { return maximum - damage; }
+		get { return MAXIMUM - damage; }
 		set
 		{
-			damage = maximum - Mathf.Clamp (value, 0, maximum);
+			damage = MAXIMUM - Mathf.Clamp (value, 0, MAXIMUM);
 			if (onUpdated != null)
 				onUpdated (this);
 		}
 	}
 
-	public float rate { get { return value / maximum; } }
+	public float rate { get { return value / MAXIMUM; } }
 }

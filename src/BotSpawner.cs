@@ -4,8 +4,8 @@ using UnityEngine;
 public class BotSpawner : MonoBehaviour
 {
 	private const int FIRST_ID = 100;
+	private const int BOT_COUNT = 3;
 
-	public int botCount = 3;
 	public event System.Action<MultiplayerBot> onBotConnected;
 	public event System.Action<MultiplayerBot> onBotDisconnected;
 
@@ -19,7 +19,7 @@ public class BotSpawner : MonoBehaviour
 
 	private void AddBots ()
 	{
-		for (int i = 1; i <= botCount; i++)
+		for (int i = 1; i <= BOT_COUNT; i++)
 		{
 			MultiplayerBot bot = new GameObject ("Bot " + i).AddComponent<MultiplayerBot> ();
 			bot.id = FIRST_ID + i;

@@ -3,8 +3,7 @@ using UnityEngine;
 public class FragsLeaderboard : MonoBehaviour
 {
 	private const string KEY = "Frags";
-
-	public string leaderboardId = "frags";
+	private const string LEADERBOARD_ID = "frags";
 
 	public static FragsLeaderboard Find ()
 	{
@@ -15,6 +14,6 @@ public class FragsLeaderboard : MonoBehaviour
 	{
 		int total = PlayerPrefs.GetInt (KEY) + frags;
 		PlayerPrefs.SetInt (KEY, total);
-		Social.ReportScore (total, leaderboardId);
+		Social.ReportScore (total, LEADERBOARD_ID);
 	}
 }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 public class PlayerSpawnController : MonoBehaviour
 {
-	public float respawnDelay = 3;
+	private const float RESPAWN_DELAY = 3;
+
 	private PlayerSpawner spawner;
 
 	public void Init (PlayerSpawner spawner)
@@ -20,7 +21,7 @@ public class PlayerSpawnController : MonoBehaviour
 	private void OnUnitSpawned (Target unit)
 	{
 		unit.onDestroyed += (Target a) => {
-			Invoke ("Spawn", respawnDelay);
+			Invoke ("Spawn", RESPAWN_DELAY);
 		};
 	}
 }
