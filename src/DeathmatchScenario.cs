@@ -64,7 +64,7 @@ public class DeathmatchScenario : MultiplayerScenario
 	{
 		foreach (PlayersStatistics.PlayerInfo playerInfo in statistics.players)
 		{
-			if (playerInfo.score >= fragsForWin)
+			if (!finished && playerInfo.score >= fragsForWin)
 			{
 				Finish ();
 				break;

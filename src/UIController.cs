@@ -28,6 +28,9 @@ public class UIController : MonoBehaviour
 	{
 		Hide ();
 		if (previous != null)
+		{
+			current = null; // the screen shown again keeps its own previous
 			previous.Show ();
+		}
 	}
 }

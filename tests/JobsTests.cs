@@ -102,6 +102,7 @@ public class JobsTests
 		Assert.Contains ("table: Player 0; Bot 2 0; Bot 3 0\n", Run ("disconnect 5"));
 		Assert.Contains ("[Deathmatch Start]", Run ("key Escape", "hit Plane 100 102", "wait 3.1"));
 		Assert.Contains ("[Deathmatch Continue]", Run ("hit Enemy1 100 0", "hit Enemy2 100 0", "hit Enemy3 100 0"));
+		Run ("connect 6");
 		Assert.Equal (3, PlayerPrefs.GetInt ("Frags"));
 		Run ("wait 3.1");
 		Assert.False (Network.isServer);
