@@ -12,18 +12,18 @@ public class AssaultScenario : Scenario
 	{
 		foreach (Target target in playerTargets)
 		{
-			target.onDestroyed += OnPlayerTargetonDestroyed;
+			target.onDestroyed += OnPlayerTargetDestroyed;
 		}
 
 		foreach (Target target in enemyTargets)
 		{
-			target.onDestroyed += OnEmenyTargetonDestroyed;
+			target.onDestroyed += OnEnemyTargetDestroyed;
 		}
 	}
 
-	private void OnEmenyTargetonDestroyed (Target target)
+	private void OnEnemyTargetDestroyed (Target target)
 	{
-        target.onDestroyed -= OnEmenyTargetonDestroyed;
+        target.onDestroyed -= OnEnemyTargetDestroyed;
 		enemyTargets.Remove(target);
 
 		if (enemyTargets.Count == 0)
@@ -32,9 +32,9 @@ public class AssaultScenario : Scenario
 		}
 	}
 
-	private void OnPlayerTargetonDestroyed (Target target)
+	private void OnPlayerTargetDestroyed (Target target)
 	{
-        target.onDestroyed -= OnPlayerTargetonDestroyed;
+        target.onDestroyed -= OnPlayerTargetDestroyed;
         playerTargets.Remove(target);
 
 		if (playerTargets.Count == 0)

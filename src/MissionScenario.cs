@@ -18,7 +18,7 @@ public class MissionScenario : Scenario
 	public Map map;
 
 	public bool missionCompleted { get; private set; }
-	public bool missionStarded { get; private set; }
+	public bool missionStarted { get; private set; }
 	private bool finished;
 
 	void Start ()
@@ -39,7 +39,7 @@ public class MissionScenario : Scenario
 		}
 
 		mission.onCompleted += OnMissionCompleted;
-		mission.onFailed += OnMissionFialed;
+		mission.onFailed += OnMissionFailed;
 
 		playerSpawner.onUnitSpawned += OnPlayerSpawned;
 		Player player = Player.Find();
@@ -63,7 +63,7 @@ public class MissionScenario : Scenario
 			objectiveScreen.onStarted += (ObjectiveScreen a) => {
 				scenarioTimer.pause = false;
 
-				missionStarded = true;
+				missionStarted = true;
 				Component[] listeners = GetComponentsInChildren(typeof(MissionListener));
 				foreach (MissionListener listener in listeners)
 				{
@@ -76,7 +76,7 @@ public class MissionScenario : Scenario
 		}
 	}
 
-	private void OnMissionFialed (Mission obj)
+	private void OnMissionFailed (Mission obj)
 	{
 		FinishMission (false);
 	}
@@ -143,7 +143,7 @@ public class MissionScenario : Scenario
 
 	void OnApplicationPause (bool pause)
 	{
-		if (!pause && missionStarded && !finished)
+		if (!pause && missionStarted && !finished)
 		{
 			PauseMenu pauseMenu = PauseMenu.Find();
 			if (pauseMenu != null && !pauseMenu.show)
