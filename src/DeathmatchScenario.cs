@@ -110,21 +110,21 @@ public class DeathmatchScenario : MultiplayerScenario
 			{
 				statisticsMenu.title = title;
 				statisticsMenu.SetPlayerStatistics(playersStatistics);
-				statisticsMenu.onLeaveClicked += (PlayersStatisticsScreen a) => {
+				statisticsMenu.onLeaveClicked += (PlayersStatisticsScreen menu) => {
 					finished = true;
 					Game.LoadMainMenu ();
 				};
 				statisticsMenu.onBackClicked += (PlayersStatisticsScreen menu) => {
 					menu.Back();
 				};
-				statisticsMenu.onStartClicked += (PlayersStatisticsScreen a) => {
+				statisticsMenu.onStartClicked += (PlayersStatisticsScreen menu) => {
 					SpawnPlayer ();
 				};
-				statisticsMenu.onContinueClicked += (PlayersStatisticsScreen a) => {
+				statisticsMenu.onContinueClicked += (PlayersStatisticsScreen menu) => {
 					Game.RestartLevel ();
 				};
 
-				hud.menuButton.onClicked += (UIButton a) => {
+				hud.menuButton.onClicked += (UIButton button) => {
 					statisticsMenu.Show (PlayersStatisticsScreen.State.Info);
 				};
 			}

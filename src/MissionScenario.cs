@@ -32,7 +32,7 @@ public class MissionScenario : Scenario
 
 			if (hud != null)
 			{
-				hud.menuButton.onClicked += (UIButton a) => {
+				hud.menuButton.onClicked += (UIButton button) => {
 					pauseMenu.Show ();
 				};
 			}
@@ -60,7 +60,7 @@ public class MissionScenario : Scenario
 				}
 			}
 
-			objectiveScreen.onStarted += (ObjectiveScreen a) => {
+			objectiveScreen.onStarted += (ObjectiveScreen screen) => {
 				scenarioTimer.pause = false;
 
 				missionStarted = true;
@@ -76,7 +76,7 @@ public class MissionScenario : Scenario
 		}
 	}
 
-	private void OnMissionFailed (Mission obj)
+	private void OnMissionFailed (Mission mission)
 	{
 		FinishMission (false);
 	}

@@ -15,7 +15,7 @@ public class ObjectiveScreen : UIController
 
 	void Start ()
 	{
-		startButton.onClicked += (UIButton a) => {
+		startButton.onClicked += (UIButton button) => {
 			if (onStarted != null)
 				onStarted (this);
 		};

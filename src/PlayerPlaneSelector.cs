@@ -18,11 +18,11 @@ public class PlayerPlaneSelector : UIController
 
 	void Start ()
 	{
-		leftButton.onClicked += (UIButton a) => {
+		leftButton.onClicked += (UIButton button) => {
 			SelectAirplane(modelIndex - 1, true);
 		};
 		
-		rightButton.onClicked += (UIButton a) => {
+		rightButton.onClicked += (UIButton button) => {
 			SelectAirplane(modelIndex + 1, true);
 		};
 

@@ -20,7 +20,7 @@ public class PlayerSpawnController : MonoBehaviour
 
 	private void OnUnitSpawned (Target unit)
 	{
-		unit.onDestroyed += (Target a) => {
+		unit.onDestroyed += (Target target) => {
 			Invoke ("Spawn", RESPAWN_DELAY);
 		};
 	}

@@ -21,10 +21,10 @@ public class PlayersStatisticsScreen : UIController
 
 	void Start ()
 	{
-		startButton.onClicked += (UIButton a) => Raise (onStartClicked);
-		backButton.onClicked += (UIButton a) => Raise (onBackClicked);
-		leaveButton.onClicked += (UIButton a) => Raise (onLeaveClicked);
-		continueButton.onClicked += (UIButton a) => Raise (onContinueClicked);
+		startButton.onClicked += (UIButton button) => Raise (onStartClicked);
+		backButton.onClicked += (UIButton button) => Raise (onBackClicked);
+		leaveButton.onClicked += (UIButton button) => Raise (onLeaveClicked);
+		continueButton.onClicked += (UIButton button) => Raise (onContinueClicked);
 	}
 
 	private void Raise (System.Action<PlayersStatisticsScreen> clicked)

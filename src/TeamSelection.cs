@@ -14,7 +14,7 @@ public class TeamSelection : UIController
 		for (int i = 0; i < teamButtons.Length; i++)
 		{
 			int team = i;
-			teamButtons[i].onClicked += (UIButton a) => {
+			teamButtons[i].onClicked += (UIButton button) => {
 				Hide ();
 				if (onTeamSelected != null)
 					onTeamSelected (team);
