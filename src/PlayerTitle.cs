@@ -16,7 +16,7 @@ public class PlayerTitle : PlayerListener
 			plane.bombLauncher.weaponId = id;
 
 			Screw screw = plane.GetComponentInChildren<Screw>();
-			if (!!screw)
+			if (screw != null)
 			{
 				screw.weaponId = id;
 			}
