@@ -5,8 +5,8 @@ using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// Each job played from its level through the example's host, as a player would.
-public class JobsTests
+// Each part of the game played from its level through the example's host, as a player would.
+public class GameTests
 {
 	static string Start (string level, params string[] commands)
 	{
