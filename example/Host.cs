@@ -170,33 +170,33 @@ public static class Host
 	// Runs one command and a frame (or the frames of a wait), then tells what the screen shows.
 	public static string Run (string line)
 	{
-		string[] a = line.Split (' ');
-		GameObject obj = a.Length > 1 ? GameObject.Find (a[1]) : null;
+		string[] word = line.Split (' ');
+		GameObject obj = word.Length > 1 ? GameObject.Find (word[1]) : null;
 		int frames = 1;
-		if ("tap hold release hit rpc".Split (' ').Contains (a[0]) && (obj == null || !Shown (obj)))
-			return "no " + (a.Length > 1 ? a[1] : "name") + " shown\n";
-		switch (a[0])
+		if ("tap hold release hit rpc".Split (' ').Contains (word[0]) && (obj == null || !Shown (obj)))
+			return "no " + (word.Length > 1 ? word[1] : "name") + " shown\n";
+		switch (word[0])
 		{
-			case "wait": frames = (int)Math.Round (float.Parse (a[1]) / 0.02f); break;
+			case "wait": frames = (int)Math.Round (float.Parse (word[1]) / 0.02f); break;
 			case "tap": obj.GetComponent<UIButton> ().Tap (); break;
 			case "hold": obj.GetComponent<UIRepeatButton> ().Press (); break;
 			case "release": obj.GetComponent<UIRepeatButton> ().Release (); break;
-			case "key": PlayerLoop.key = Enum.Parse<KeyCode> (a[1]); break;
-			case "tilt": Input.acceleration = new Vector3 (0, float.Parse (a[1]), 0); break;
-			case "hit": obj.GetComponent<Target> ().Hit (new Damage { value = float.Parse (a[2]), weaponId = int.Parse (a[3]) }, Vector3.zero); break;
-			case "pause": case "resume": PlayerLoop.Send ("OnApplicationPause", a[0] == "pause"); break;
-			case "connect": PlayerLoop.Send ("OnPlayerConnected", new NetworkPlayer (int.Parse (a[1]))); break;
-			case "disconnect": PlayerLoop.Send ("OnPlayerDisconnected", new NetworkPlayer (int.Parse (a[1]))); break;
-			case "latency": Latency.SetValue (float.Parse (a[1]) / 1000); break;
-			case "pref": PlayerPrefs.SetInt (a[1], int.Parse (a[2])); frames = 0; break;
+			case "key": PlayerLoop.key = Enum.Parse<KeyCode> (word[1]); break;
+			case "tilt": Input.acceleration = new Vector3 (0, float.Parse (word[1]), 0); break;
+			case "hit": obj.GetComponent<Target> ().Hit (new Damage { value = float.Parse (word[2]), weaponId = int.Parse (word[3]) }, Vector3.zero); break;
+			case "pause": case "resume": PlayerLoop.Send ("OnApplicationPause", word[0] == "pause"); break;
+			case "connect": PlayerLoop.Send ("OnPlayerConnected", new NetworkPlayer (int.Parse (word[1]))); break;
+			case "disconnect": PlayerLoop.Send ("OnPlayerDisconnected", new NetworkPlayer (int.Parse (word[1]))); break;
+			case "latency": Latency.SetValue (float.Parse (word[1]) / 1000); break;
+			case "pref": PlayerPrefs.SetInt (word[1], int.Parse (word[2])); frames = 0; break;
 			case "rpc":
-				MethodInfo method = obj.transform.GetComponentsInChildren<MonoBehaviour> ().Select (c => c.GetType ().GetMethod (a[2])).FirstOrDefault (m => m != null);
+				MethodInfo method = obj.transform.GetComponentsInChildren<MonoBehaviour> ().Select (c => c.GetType ().GetMethod (word[2])).FirstOrDefault (m => m != null);
 				if (method == null)
-					return "no " + a[2] + " on " + a[1] + "\n";
+					return "no " + word[2] + " on " + word[1] + "\n";
 				ParameterInfo[] p = method.GetParameters ();
-				obj.GetComponent<NetworkView> ().RPC (a[2], RPCMode.All, p.Select ((q, i) => q.ParameterType == typeof (int) ? int.Parse (a[i + 3]) : q.ParameterType == typeof (string) ? a[i + 3] : (object)new NetworkPlayer (int.Parse (a[i + 3]))).ToArray ());
+				obj.GetComponent<NetworkView> ().RPC (word[2], RPCMode.All, p.Select ((q, i) => q.ParameterType == typeof (int) ? int.Parse (word[i + 3]) : q.ParameterType == typeof (string) ? word[i + 3] : (object)new NetworkPlayer (int.Parse (word[i + 3]))).ToArray ());
 				break;
-			default: return "unknown command " + a[0] + "\n";
+			default: return "unknown command " + word[0] + "\n";
 		}
 		while (frames-- > 0)
 			PlayerLoop.Frame (0.02f);
